@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Windows.Forms;
+
+namespace GARDAREL {
+    partial class DataManager {
+        /// <summary>
+        /// Starts null until an image is loaded; BinaryData hands out this same array, so callers
+        /// writing into it change the stored image.
+        /// </summary>
+        private byte[] _BinaryData = null;
+        private string[] _Firmware = null;
+        internal int CurrentModel { get; set; }
+        internal string CurrentDestination { get; set; }
+        internal bool Edited { get; set; }
+        internal byte[] BinaryData { get { return _BinaryData; } }
+        internal string[] Firmware { get { return _Firmware; } }
+        /// <summary>
+        /// Keyed by DataManagerID, so each ID maps to at most one memory-map entry.
+        /// </summary>
+        private Dictionary<DataManagerID, MemoryMapTableData> _MemoryMapTable = null;
+    }
+}
