@@ -86,34 +86,6 @@ namespace GARDAREL
         }
 
         /// <summary>
-        /// Binary Source
-        /// </summary>
-        private byte[] _BinaryData;
-        private string[] _Firmware;
-        /// <summary>
-        /// Memory Map Table Data Source
-        /// </summary>
-        Dictionary<DataManagerID, MemoryMapTableData> _MemoryMapTable;
-
-
-        /// <summary>
-        /// Is Edited
-        /// </summary>
-        internal bool Edited { get; set; }
-
-
-        internal string[] Firmware
-        {
-            get
-            {
-                return _Firmware;
-            }
-        }
-
-
-
-
-        /// <summary>
         /// Set Memory Byte Array.
         /// </summary>
         /// <param name="position">Memory Position. Start 0.</param>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 
@@ -19,5 +20,17 @@ namespace GARDAREL {
         /// Keyed by DataManagerID, so each ID maps to at most one memory-map entry.
         /// </summary>
         private Dictionary<DataManagerID, MemoryMapTableData> _MemoryMapTable = null;
+
+        /// <summary>
+        /// Loads the scrambled S-record file at path into the image. FirmConvert stops at the
+        /// first null line, so _Firmware keeps a null after the last line.
+        /// </summary>
+        internal DataManager(string path) {
+            _Firmware = new string[0xFFFF];
+            File.ReadAllLines(path).CopyTo(_Firmware, 0);
+            _BinaryData = new byte[GALVORIO01Utility.MemoryMapSize];
+            FirmConvert();
+            createMemoryMapTable();
+        }
     }
 }

@@ -75,7 +75,7 @@ namespace GARDAREL
 
                 uint errCode = 0;
                 // createDataManager always sets errCode to 0, so it is not checked.
-                GALVORIO01Utility.SetDataManager(createDataManager(out errCode));
+                GALVORIO01Utility.SetDataManager(createDataManager(curDir, out errCode));
 
                 // Runs before the main frame is built, so a missing or duplicate radio exits here
                 // before any window exists.
@@ -106,9 +106,9 @@ namespace GARDAREL
             }
         }
 
-        private static DataManager createDataManager(out uint errCode)
+        private static DataManager createDataManager(string curDir, out uint errCode)
         {
-            DataManager dataManager = new DataManager();
+            DataManager dataManager = new DataManager(Path.Combine(curDir, GALVORIO01Resources.DefaultFile));
             errCode = 0;
             return dataManager;
         }
