@@ -12,7 +12,7 @@ build:
 	cp stubs/radio/YOFG $(OUT)/YOFG
 
 test: build
-	LD_PRELOAD=$(PRELOAD) xvfb-run -a dotnet test tests/GALVORIO01.Tests.csproj
+	LD_PRELOAD=$(PRELOAD) xvfb-run -a dotnet test tests/GALVORIO01.Tests.csproj --blame-hang-timeout 2m --blame-hang-dump-type none
 
 # The radio stand-in writes its flash to radio-flash.bin in the project folder when the program
 # finishes a write.
