@@ -16,7 +16,6 @@ namespace Radio
         const int FlashBase = 0xE80000;
         const int FlashSize = 0x180000;
 
-        static int master;
         static byte[] flash = Enumerable.Repeat((byte)0xFF, FlashSize).ToArray();
 
         [DllImport("libc", SetLastError = true)] static extern int posix_openpt(int flags);
@@ -41,7 +40,7 @@ namespace Radio
             string flashFile = args[2];
             string flashID = args.Length > 3 ? args[3] : "AM059N\0\0\0\0";
 
-            master = posix_openpt(O_RDWR | O_NOCTTY);
+            int master = posix_openpt(O_RDWR | O_NOCTTY);
             if (master < 0 || grantpt(master) != 0 || unlockpt(master) != 0)
             {
                 Console.Error.WriteLine("posix_openpt failed: " + Marshal.GetLastWin32Error());
