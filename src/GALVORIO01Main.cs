@@ -165,9 +165,9 @@ namespace GARDAREL
                     // counted.
                     int.TryParse(modelName, out receiveModelNo);
 
-                    comPortName = srd.ComPort;
                     if (receiveModelNo == 6500 || receiveModelNo == 6000)
                     {
+                        comPortName = srd.ComPort;
                         count++;
                     }
                 }

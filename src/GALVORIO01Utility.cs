@@ -227,7 +227,8 @@ namespace GARDAREL {
             Int32 indexX = _AllowedMarks.IndexOf(xChar);
             Int32 indexY = _AllowedMarks.IndexOf(yChar);
             if (indexX >= 0) {
-                if (indexX > indexY) {
+                // A listed mark sorts before an unlisted one, as in the branch below.
+                if (indexY >= 0 && indexX > indexY) {
                     return 1;
                 } else {
                     return -1;

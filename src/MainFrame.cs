@@ -509,9 +509,9 @@ namespace GARDAREL
                             }
 
                             byte[] buff = new byte[size];
-                            // BinaryData is indexed by the offset within the area, not by the
-                            // flash address in start.
-                            Array.Copy(dataManager.BinaryData, start - writeArea.Position, buff, 0, size);
+                            // BinaryData is indexed, as FirmConvert fills it, by the offset of
+                            // the flash address in start from the model's flash base.
+                            Array.Copy(dataManager.BinaryData, start - (GALVORIO01Resources.CaptionStartModel == "Radio" ? 0xE80000 : 0xF80000), buff, 0, size);
 
                             int retry = 0;
                             bool written = false;
@@ -636,6 +636,11 @@ namespace GARDAREL
                     e.Cancel = true;
                     e.Result = GALVORIO01Resources.Dialog01_22;
                     MessageBox.Show((string)e.Result, GALVORIO01Resources.CaptionProgramToRadio, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    // RunWorkerCompleted shows Result, so the failed write is not reported as done.
+                    e.Result = GALVORIO01Resources.Dialog01_22;
                 }
             }
         }

@@ -702,7 +702,8 @@ namespace GARDAREL
                     // ポートからメッセージを受信する
                     int n = myPort.BytesToRead;
 
-                    if (n > 0)
+                    // Text left after a line end in an earlier read is handled before more comes.
+                    if (n > 0 || received.Contains(ENTER))
                     {
                         byte[] byData = new byte[n];
                         int readCount = 0;
@@ -713,19 +714,19 @@ namespace GARDAREL
                             readCount += count;
                         }
 
-                        // Bytes after the first CRLF in a chunk are dropped when the buffer is
-                        // cleared below, so a second reply in the same read is lost.
-                        received = System.Text.Encoding.ASCII.GetString(byData);
+                        // Text after the first CRLF stays in received for the next pass, so a
+                        // second reply in the same read is handled too.
+                        received += System.Text.Encoding.ASCII.GetString(byData);
 
                         // 改行を受信するまでバッファに溜める
                         if (!received.Contains(ENTER))
                         {
-                            buffer += received;
                             continue;
                         }
 
                         enterIndex = received.IndexOf(ENTER);
-                        buffer += received.Substring(0, enterIndex + 2);
+                        buffer = received.Substring(0, enterIndex + 2);
+                        received = received.Substring(enterIndex + 2);
 
                         // Every matching reply raises its own event. The events are raised on the
                         // receive thread with no null check, so subscribers must attach before
@@ -767,8 +768,8 @@ namespace GARDAREL
 
                             if (this.checkSum(buffer) && items.Length == 3)
                             {
-                                this.DataReceived(ReceiveResult.CmdStatusOK);
                                 GALVORIO01Utility.version = items[1];
+                                this.DataReceived(ReceiveResult.CmdStatusOK);
                             }
                             else
                             {
@@ -841,8 +842,8 @@ namespace GARDAREL
 
                         if (buffer.StartsWith(PMTK))
                         {
-                            // Passes the whole raw chunk, including any bytes after the CRLF.
-                            this.LoggerReceived(byData);
+                            // Passes the whole line with its CRLF, however many reads it came in.
+                            this.LoggerReceived(System.Text.Encoding.ASCII.GetBytes(buffer));
                         }
 
                         // バッファを初期化する

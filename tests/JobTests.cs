@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -81,6 +82,11 @@ namespace GARDAREL.Tests
             return args.Result;
         }
 
+        internal static object SetWriteAreaTable(string xml)
+        {
+            return Call(typeof(GALVORIO01Utility), null, "createWriteAreaTableByStream", new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(xml))));
+        }
+
         [Fact]
         public void StartFindsTheRadioAndLoadsTheWriteAreaTable()
         {
@@ -143,10 +149,17 @@ namespace GARDAREL.Tests
                     // Sending every chunk of the area would take many minutes: the all-0xFF
                     // chunks are skipped.
                     Assert.True(watch.Elapsed.TotalSeconds < 60);
+                    byte[] image = GALVORIO01Utility.GetDataManager().BinaryData;
+                    Assert.Equal(image.Take(0x170000), File.ReadAllBytes(radio.FlashFile).Take(0x170000));
+
+                    // With two areas, each is filled from its own place in the image.
+                    SetWriteAreaTable("<T><Data Position=\"0xE80100\" Size=\"0x4\" /><Data Position=\"0xFE0010\" Size=\"0x8\" /></T>");
+                    Assert.Null(RunStart(frame));
+                    byte[] flash = File.ReadAllBytes(radio.FlashFile);
+                    Assert.Equal(image.Skip(0x100).Take(4), flash.Skip(0x100).Take(4));
+                    Assert.Equal(image.Skip(0x160010).Take(8), flash.Skip(0x160010).Take(8));
                     frame.Close();
                 });
-                byte[] flash = File.ReadAllBytes(radio.FlashFile);
-                Assert.Equal(GALVORIO01Utility.GetDataManager().BinaryData.Take(0x170000), flash.Take(0x170000));
             }
         }
 
@@ -170,6 +183,17 @@ namespace GARDAREL.Tests
                     radio.Pause();
                     GALVORIO01Utility.Timeout = 200;
                     Assert.Equal(string.Format(GALVORIO01Resources.Dialog00_12, SerialManager.SendCommand.CommandNr), RunStart(frame));
+                    frame.Close();
+                });
+            }
+            // A write that throws, here on a dropped write-area table, is not reported as done.
+            using (new RadioLink())
+            {
+                OnFormThread(() =>
+                {
+                    MainFrame frame = StartFrame();
+                    SetWriteAreaTable("<T><Data Position=\"0xE80000\" Size=\"0\" /></T>");
+                    Assert.Equal(GALVORIO01Resources.Dialog01_22, RunStart(frame));
                     frame.Close();
                 });
             }

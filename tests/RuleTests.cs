@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -45,25 +44,45 @@ namespace GARDAREL.Tests
         public void VersionAndStatusFramesAreRead()
         {
             List<ReceiveResult> results = new List<ReceiveResult>();
+            List<string> logs = new List<string>();
+            // Each write with the number of results once it is read: two replies in one read, a
+            // line end split over two reads, and a log reply split over two reads.
+            string[] frames = { "#CVRDQ\t01.02.03\t71\r\n", "#CVRDQ\t01.02.03\t70\r\n", "#CFLSD\t00\t7D\r\n", "#CFLSD\t01\t7C\r\n",
+                "#CFLSD\t01\t7C\r\n#CFLSD\t00\t7D\r\n", "#CFLSD\t00\t7D\r", "\n", "$PMTK001,", "183,3*3A\r\n" };
+            int[] counts = { 1, 2, 3, 4, 6, 6, 7, 7, 7 };
+            List<int> seen = new List<int>();
             using (Pty pty = new Pty())
             {
                 SerialManager serialManager = OpenPort(pty, results);
+                serialManager.LoggerReceived += data => logs.Add(Encoding.ASCII.GetString(data));
                 GALVORIO01Utility.version = "00.00";
-                string[] frames = { "#CVRDQ\t01.02.03\t71\r\n", "#CVRDQ\t01.02.03\t70\r\n", "#CFLSD\t00\t7D\r\n", "#CFLSD\t01\t7C\r\n" };
                 for (int i = 0; i < frames.Length; i++)
                 {
                     pty.Write(frames[i]);
+                    Thread.Sleep(100);
                     Stopwatch watch = Stopwatch.StartNew();
-                    while (results.Count <= i && watch.Elapsed.TotalSeconds < 5)
+                    while (results.Count < counts[i] && watch.Elapsed.TotalSeconds < 5)
                     {
                         Thread.Sleep(10);
                     }
+                    seen.Add(results.Count);
                 }
+                Thread.Sleep(100);
                 serialManager.Close();
             }
 
-            Assert.Equal(new List<ReceiveResult> { ReceiveResult.CmdStatusOK, ReceiveResult.DataError, ReceiveResult.CmdStatusOK, ReceiveResult.CmdStatusNG }, results);
+            Assert.Equal(counts, seen);
+            Assert.Equal(new List<ReceiveResult> { ReceiveResult.CmdStatusOK, ReceiveResult.DataError, ReceiveResult.CmdStatusOK, ReceiveResult.CmdStatusNG,
+                ReceiveResult.CmdStatusNG, ReceiveResult.CmdStatusOK, ReceiveResult.CmdStatusOK }, results);
             Assert.Equal("01.02.03", GALVORIO01Utility.version);
+            Assert.Equal(new List<string> { "$PMTK001,183,3*3A\r\n" }, logs);
+        }
+
+        [Fact]
+        public void ListedMarksSortBeforeOtherMarksInEitherOrder()
+        {
+            Assert.True(GALVORIO01Utility.CompareChar('+', '#') < 0);
+            Assert.True(GALVORIO01Utility.CompareChar('#', '+') > 0);
         }
 
         [Fact]
@@ -81,9 +100,7 @@ namespace GARDAREL.Tests
         {
             foreach (string xml in new[] { "<T><Data Position=\"0xE8000G\" Size=\"0x10\" /></T>", "<T><Data Position=\"0xE80000\" Size=\"0\" /></T>" })
             {
-                StreamReader reader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
-
-                Assert.Equal(false, JobTests.Call(typeof(GALVORIO01Utility), null, "createWriteAreaTableByStream", reader));
+                Assert.Equal(false, JobTests.SetWriteAreaTable(xml));
                 Assert.Null(GALVORIO01Utility.WriteAreaTable);
             }
         }
