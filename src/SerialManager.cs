@@ -172,7 +172,7 @@ namespace GARDAREL
         /// CFLSRフォーマット文字列。
         /// チェックサムを付加してからENTERを付加します。
         /// </summary>
-        const string Format_CEPSR = "#CFLSR\t00\t";
+        const string Format_CFLSR = "#CFLSR\t00\t";
 
         /// <summary>
         /// CMDOKフォーマット文字列。
@@ -189,7 +189,7 @@ namespace GARDAREL
         /// 6桁のメモリポジション、2桁のサイズを渡してください。
         /// チェックサムを付加してからENTERを付加します。
         /// </summary>
-        const string Format_CEPRD = "#CFLRR\t{0:X6}\t{1:X2}\t";
+        const string Format_CFLRR = "#CFLRR\t{0:X6}\t{1:X2}\t";
 
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace GARDAREL
         /// 6桁のメモリポジション、2桁のサイズ、データを渡します。
         /// チェックサムを付加してからENTERを付加します。
         /// </summary>
-        const string Format_CEPWR = "#CFLWR\t{0:X6}\t{1:X2}\t{2}\t";
+        const string Format_CFLWR = "#CFLWR\t{0:X6}\t{1:X2}\t{2}\t";
 
         const string Format_CFLER = "#CFLER\t000000\t";
 
@@ -239,12 +239,12 @@ namespace GARDAREL
         /// <summary>
         /// 状態応答。
         /// </summary>
-        private const string CEPSD = "#CFLSD";
+        private const string CFLSD = "#CFLSD";
 
         /// <summary>
         /// メモリ読み出し応答。
         /// </summary>
-        private const string CEPDT = "#CFLRD";
+        private const string CFLRD = "#CFLRD";
 
         /// <summary>
         /// 成功応答。
@@ -386,7 +386,7 @@ namespace GARDAREL
 
                     // 状態を確認する
                     case SendCommand.CheckStatus:
-                        p = Format_CEPSR + getCheckSum(Format_CEPSR) + ENTER;
+                        p = Format_CFLSR + getCheckSum(Format_CFLSR) + ENTER;
                         break;
 
                     case SendCommand.RepOK:
@@ -519,7 +519,7 @@ namespace GARDAREL
                 string tmp = this.byteToString(buffer);
                 // {0:X6} gives a 24-bit address; a position above 0xFFFFFF makes the field longer
                 // than six digits. A null buffer turns into an empty data field.
-                string p = string.Format(Format_CEPWR, position, size, tmp);
+                string p = string.Format(Format_CFLWR, position, size, tmp);
                 p = p + this.getCheckSum(p) + ENTER;
                 Byte[] bPaket = System.Text.Encoding.ASCII.GetBytes(p);
                 this.myPort.Write(bPaket, 0, bPaket.Length);
@@ -551,7 +551,7 @@ namespace GARDAREL
             try
             {
                 // Same six-digit address limit as the write command.
-                string p = string.Format(Format_CEPRD, position, size);
+                string p = string.Format(Format_CFLRR, position, size);
                 p = p + this.getCheckSum(p) + ENTER;
                 Byte[] bPaket = System.Text.Encoding.ASCII.GetBytes(p);
                 this.myPort.Write(bPaket, 0, bPaket.Length);
@@ -601,14 +601,14 @@ namespace GARDAREL
                     return null;
                 }
 
-                List<byte> pooBuffer = new List<byte>();
+                List<byte> byteList = new List<byte>();
 
                 for (int i = 0; i < inputString.Length / 2; i ++)
                 {
-                    pooBuffer.Add(Convert.ToByte(inputString.Substring(i * 2, 2), 16));
+                    byteList.Add(Convert.ToByte(inputString.Substring(i * 2, 2), 16));
                 }
 
-                return pooBuffer.ToArray();
+                return byteList.ToArray();
             }
             catch
             {
@@ -778,9 +778,9 @@ namespace GARDAREL
                         }
 
                         // 状態応答を判定する
-                        if (buffer.Contains(CEPSD))
+                        if (buffer.Contains(CFLSD))
                         {
-                            int pos = buffer.IndexOf(CEPSD);
+                            int pos = buffer.IndexOf(CFLSD);
                             buffer = buffer.Substring(pos);
                             // A status frame is taken as 14 characters: "#CFLSD", tab, two digits,
                             // tab, two-digit sum, CRLF.
@@ -807,7 +807,7 @@ namespace GARDAREL
                         }
 
                         // メモリ読み出し応答を判定する
-                        if (buffer.StartsWith(CEPDT))
+                        if (buffer.StartsWith(CFLRD))
                         {
                             string[] items = buffer.Split('\t');
 
