@@ -288,7 +288,7 @@ namespace GARDAREL
             // progress bar as Maximum.
             int startPos = (int)e.Argument;
 
-            int timeout = GALVORIO01Utility.RetryInterval;
+            int interval = GALVORIO01Utility.RetryInterval;
 
             try
             {
@@ -322,7 +322,7 @@ namespace GARDAREL
                             break;
                     }
 
-                    Thread.Sleep(timeout);
+                    Thread.Sleep(interval);
                     _status = SerialStatus.Processing;
                     _waitEvent.Reset();
                     _currentCommand = SerialManager.SendCommand.Cvrrq;
@@ -364,7 +364,7 @@ namespace GARDAREL
                             break;
                     }
 
-                    Thread.Sleep(timeout);
+                    Thread.Sleep(interval);
                     _status = SerialStatus.Processing;
                     _waitEvent.Reset();
                     _currentCommand = SerialManager.SendCommand.FlashID;
@@ -385,7 +385,7 @@ namespace GARDAREL
                     }
 
                     // This pause is fifty times the usual interval.
-                    Thread.Sleep(timeout * 50);
+                    Thread.Sleep(interval * 50);
                     _status = SerialStatus.Processing;
                     _waitEvent.Reset();
                     _currentCommand = SerialManager.SendCommand.CommandMd;
@@ -406,7 +406,7 @@ namespace GARDAREL
                     }
 
 
-                    Thread.Sleep(timeout);
+                    Thread.Sleep(interval);
                     _status = SerialStatus.Processing;
                     _waitEvent.Reset();
                     _currentCommand = SerialManager.SendCommand.Sync;
@@ -427,7 +427,7 @@ namespace GARDAREL
                             break;
                     }
 
-                    Thread.Sleep(timeout);
+                    Thread.Sleep(interval);
                     _status = SerialStatus.Processing;
                     _waitEvent.Reset();
                     _currentCommand = SerialManager.SendCommand.Sync;
@@ -447,7 +447,7 @@ namespace GARDAREL
                             break;
                     }
 
-                    Thread.Sleep(timeout);
+                    Thread.Sleep(interval);
                     _status = SerialStatus.Processing;
                     _waitEvent.Reset();
                     _currentCommand = SerialManager.SendCommand.FlashErase;
@@ -467,7 +467,7 @@ namespace GARDAREL
                             break;
                     }
 
-                    Thread.Sleep(timeout);
+                    Thread.Sleep(interval);
                     _status = SerialStatus.Processing;
                     _waitEvent.Reset();
                     _currentCommand = SerialManager.SendCommand.CheckBlank;
@@ -487,7 +487,7 @@ namespace GARDAREL
                             break;
                     }
 
-                    Thread.Sleep(timeout);
+                    Thread.Sleep(interval);
                     // 送信開始
 
                     DataManager dataManager = GALVORIO01Utility.GetDataManager();
@@ -517,13 +517,13 @@ namespace GARDAREL
                             bool written = false;
                             do
                             {
-                                // isEmpty becomes true as soon as one byte differs from 0xFF.
-                                bool isEmpty = false;
+                                // hasData becomes true as soon as one byte differs from 0xFF.
+                                bool hasData = false;
                                 for (int i = 0; i < size; i++)
                                 {
                                     if (buff[i] != 0xff)
                                     {
-                                        isEmpty = true;
+                                        hasData = true;
                                         break;
                                     }
                                 }
@@ -531,7 +531,7 @@ namespace GARDAREL
                                 // A chunk of only 0xFF bytes is not sent at all. It counts as
                                 // written, because the flash was erased and blank-checked before
                                 // the write.
-                                if (!isEmpty)
+                                if (!hasData)
                                 {
                                     written = true;
                                     break;
@@ -602,7 +602,7 @@ namespace GARDAREL
                     // Report the full argument value so the bar reaches its Maximum, whatever
                     // offsets the areas reached.
                     worker.ReportProgress(startPos);
-                    Thread.Sleep(timeout * 50);
+                    Thread.Sleep(interval * 50);
 
                     _status = SerialStatus.Processing;
                     _waitEvent.Reset();
@@ -696,8 +696,8 @@ namespace GARDAREL
         private SerialStatus sendCheckStatusSerial()
         {
             // The interval is slept once before the first poll, as well as after each failed poll.
-            int timeout = GALVORIO01Utility.RetryInterval;
-            Thread.Sleep(timeout);
+            int interval = GALVORIO01Utility.RetryInterval;
+            Thread.Sleep(interval);
 
             int retry = 0;
 
@@ -730,9 +730,9 @@ namespace GARDAREL
                 // interval of 100 ms, the pauses are 200, 400, 800 ms and so on.
                 if (GALVORIO01Resources.CaptionStartModel == "Radio")
                 {
-                    timeout *= 2;
+                    interval *= 2;
                 }
-                Thread.Sleep(timeout);
+                Thread.Sleep(interval);
 
                 retry++;
                 // Cancellation is checked on every poll, not only after a wait.
