@@ -140,10 +140,8 @@ namespace GARDAREL
             if (serialRadioData.Count > 0)
             {
                 int count = 0;
-                SerialRadioData srd = serialRadioData[0];
-                foreach (var data in serialRadioData)
+                foreach (SerialRadioData srd in serialRadioData)
                 {
-                    srd = data;
                     // Captionから数字（機種名）だけを取り出す
                     string modelName = string.Empty;
                     string targetStr = srd.Caption;

@@ -359,15 +359,15 @@ namespace GARDAREL {
                     writeArea.Position = Convert.ToInt32(dataElem.GetAttribute("Position"), 16);
                     writeArea.Size = Convert.ToInt32(dataElem.GetAttribute("Size"), 16);
                     // For these captions every Data element gets the same fixed area, whatever its
-                    // XML attributes. 0x00F80000 is 16252928 and 0x70000 is 458752, so the area
-                    // ends at 0x00FF0000. The table still has one entry per Data element.
+                    // XML attributes; the area ends at 0x00FF0000. The table still has one entry
+                    // per Data element.
                     if (GALVORIO01Resources.CaptionStartModel == "AIS") {
-                        writeArea.Position = Convert.ToInt32("0x00F80000", 16);
-                        writeArea.Size = Convert.ToInt32("0x70000", 16);
+                        writeArea.Position = 0x00F80000;
+                        writeArea.Size = 0x70000;
                     }
                     if (GALVORIO01Resources.CaptionStartModel == "SCU") {
-                        writeArea.Position = Convert.ToInt32("0x00F80000", 16);
-                        writeArea.Size = Convert.ToInt32("0x70000", 16);
+                        writeArea.Position = 0x00F80000;
+                        writeArea.Size = 0x70000;
                     }
                     // サイズ０以下の場合は正常でないとみなす
                     if (writeArea.Size <= 0) {

@@ -103,7 +103,7 @@ namespace GARDAREL
 
             // 0x010000 is 65536 bytes below MemoryMapSize. The AIS and SCU models use 0x070000,
             // which is 458752.
-            toolStripProgressBarA.Maximum = GARDAREL.GALVORIO01Utility.MemoryMapSize - 0x010000;
+            toolStripProgressBarA.Maximum = GALVORIO01Utility.MemoryMapSize - 0x010000;
 
             if (GALVORIO01Resources.CaptionStartModel == "AIS")
             {
@@ -248,7 +248,7 @@ namespace GARDAREL
             buttonMainFormCancel.Enabled = false;
 
             toolStripProgressBarA.Minimum = 0;
-            toolStripProgressBarA.Maximum = GARDAREL.GALVORIO01Utility.MemoryMapSize - 0x010000;
+            toolStripProgressBarA.Maximum = GALVORIO01Utility.MemoryMapSize - 0x010000;
 
             if (GALVORIO01Resources.CaptionStartModel == "AIS")
             {

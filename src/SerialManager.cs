@@ -486,7 +486,7 @@ namespace GARDAREL
 
                     // The checksum has already counted '!' as 0x00, so it must be replaced here
                     // after the checksum is built to keep frame and checksum in step.
-                    if (bPaket[i] == '!' ) bPaket[i] = (byte)0;
+                    if (bPaket[i] == '!' ) bPaket[i] = 0;
                 }
                 this.myPort.Write(bPaket, 0, bPaket.Length);
                 return true;
@@ -637,8 +637,7 @@ namespace GARDAREL
             }
 
             // 16進数で返す。
-            string s = ((byte)cSum).ToString("X2");
-            return s;
+            return ((byte)cSum).ToString("X2");
         }
 
         /// <summary>
