@@ -426,7 +426,7 @@ namespace GARDAREL
             int dataPointEndPoint = 0X100;
             byte compBuff = 0;          //integer keep buffer
             int dataAddress = 0;        //Address data position
-            int tmpiDataPosition = 0;       //data write position
+            int dataPosition = 0;       //data write position
             bool dataPhase = false;
             bool failure = false;
 
@@ -562,7 +562,7 @@ namespace GARDAREL
                                     //If address is complete, turn dataPhase is true
                                     if ((( (dataPoint == 0X02) && (dataChecker == 0X06) ) ||
                                           ( (dataPoint == 0X03) && (dataChecker == 0X08) ) ||
-                                            ( (dataPoint == 0X04) && (dataChecker == 0X0A) ))) { dataPhase = true; tmpiDataPosition = 0; };
+                                            ( (dataPoint == 0X04) && (dataChecker == 0X0A) ))) { dataPhase = true; dataPosition = 0; };
 
                                 }
                             else
@@ -575,17 +575,17 @@ namespace GARDAREL
                                     switch (GALVORIO01Resources.CaptionStartModel)
                                     {
                                         case "Radio":
-                                            this._BinaryData[dataAddress - 0XE80000 + tmpiDataPosition] = compBuff; break;
+                                            this._BinaryData[dataAddress - 0XE80000 + dataPosition] = compBuff; break;
 
                                         case "AIS":
-                                            this._BinaryData[dataAddress - 0XF80000 + tmpiDataPosition] = compBuff; break;
+                                            this._BinaryData[dataAddress - 0XF80000 + dataPosition] = compBuff; break;
 
                                         case "SCU":
-                                            this._BinaryData[dataAddress - 0XF80000 + tmpiDataPosition] = compBuff; break;
+                                            this._BinaryData[dataAddress - 0XF80000 + dataPosition] = compBuff; break;
 
                                     }
 
-                                    tmpiDataPosition++;
+                                    dataPosition++;
                                 }
 
                     break;
