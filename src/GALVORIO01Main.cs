@@ -79,7 +79,7 @@ namespace GARDAREL
 
                 // Runs before the main frame is built, so a missing or duplicate radio exits here
                 // before any window exists.
-                getStartIniFile();
+                findRadioComPort();
 
                 MainFrame mainFrame = new MainFrame();
                 GALVORIO01Utility.MainObject = mainFrame;
@@ -113,7 +113,7 @@ namespace GARDAREL
             return dataManager;
         }
 
-        private static void getStartIniFile()
+        private static void findRadioComPort()
         {
             List<SerialRadioData> serialRadioData = new List<SerialRadioData>();
             ManagementClass mcPnPEntity = new ManagementClass("Win32_SerialPort");

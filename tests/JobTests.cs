@@ -57,7 +57,7 @@ namespace GARDAREL.Tests
             GALVORIO01Utility.RetryInterval = 20;
             GALVORIO01Utility.CreateWriteAreaTable();
             GALVORIO01Utility.SetDataManager(new DataManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "YOFG")));
-            Call(typeof(GALVORIO01Main), null, "getStartIniFile");
+            Call(typeof(GALVORIO01Main), null, "findRadioComPort");
             MainFrame frame = new MainFrame();
             GALVORIO01Utility.MainObject = frame;
             Assert.True(frame.Init());
@@ -96,7 +96,7 @@ namespace GARDAREL.Tests
             File.WriteAllText(Path.Combine(dir, "GX6000 (COM4)"), "");
             Environment.SetEnvironmentVariable("WIN32_SERIALPORT_DIR", dir);
 
-            Call(typeof(GALVORIO01Main), null, "getStartIniFile");
+            Call(typeof(GALVORIO01Main), null, "findRadioComPort");
             GALVORIO01Utility.CreateWriteAreaTable();
 
             Assert.Equal(Path.Combine(dir, "GX6000 (COM4)"), GALVORIO01Utility.GetRegistoryData(GALVORIO01Utility.RegistoryDataType.COMPort));
