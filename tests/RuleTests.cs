@@ -100,7 +100,7 @@ namespace GARDAREL.Tests
         {
             foreach (string xml in new[] { "<T><Data Position=\"0xE8000G\" Size=\"0x10\" /></T>", "<T><Data Position=\"0xE80000\" Size=\"0\" /></T>" })
             {
-                Assert.Equal(false, JobTests.SetWriteAreaTable(xml));
+                Assert.Equal(false, ProgramTests.SetWriteAreaTable(xml));
                 Assert.Null(GALVORIO01Utility.WriteAreaTable);
             }
         }

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace GARDAREL.Tests
 {
-    public class JobTests
+    public class ProgramTests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
 
@@ -29,7 +29,7 @@ namespace GARDAREL.Tests
         /// </summary>
         static readonly BlockingCollection<Action> _FormJobs = new BlockingCollection<Action>();
 
-        static JobTests()
+        static ProgramTests()
         {
             Thread thread = new Thread(() => { foreach (Action job in _FormJobs.GetConsumingEnumerable()) job(); });
             thread.SetApartmentState(ApartmentState.STA);
